@@ -9,8 +9,9 @@ static class Program
     {
         typeof(Plugin).GetMethod("Awake", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new Plugin(), null);
         var chat = new Chat();
+        var rpc = typeof(Chat).GetMethod("RPC_ChatMessage", BindingFlags.NonPublic | BindingFlags.Instance);
         foreach (var text in args)
-            typeof(Chat).GetMethod("RPC_ChatMessage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(chat, new object[] { 1L, text });
+            rpc.Invoke(chat, new object[] { 1L, text });
         Console.WriteLine("chat kept " + chat.Messages.Count + " of " + args.Length + " messages");
 
         var socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);

@@ -36,9 +36,9 @@ namespace ServerControlTest
             if( state == Marketplace_API_State.Ready || state == Marketplace_API_State.NotInstalled)
                 return;
             
-            Type boTest = Type.GetType("MarketplaceRevamp.MarketplaceAndServerNPCs, MarketplaceRevamp");
+            Type addOnType = Type.GetType("MarketplaceRevamp.MarketplaceAndServerNPCs, MarketplaceRevamp");
             
-            if (boTest == null)
+            if (addOnType == null)
             {
                 state = Marketplace_API_State.NotInstalled;
                 return;
